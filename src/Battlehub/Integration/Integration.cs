@@ -1,0 +1,4 @@
+namespace Battlehub.Integration
+{
+    public delegate void IntegrationHandler(IntegrationArgs args);
+}

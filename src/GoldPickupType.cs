@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Unity stores serialized enum fields as integers, so append new values only.
+/// </summary>
+public enum GoldPickupType { LargeGold, SmallGold, LargeOrbs, SmallOrbs }
