@@ -205,11 +205,9 @@ public class GameUI : MonoBehaviour
 
     public void SetEnergyAttackRangeButtonEnabled(bool isActive)
     {
-        // Toggles the same regular attack button as the range setter; only the image's
-        // transparency differs.
-        if (_buttonAttack != null)
+        if (_buttonEnergyAttack != null)
         {
-            _buttonAttack.enabled = isActive;
+            _buttonEnergyAttack.enabled = isActive;
 
             if (isActive)
             {
@@ -224,9 +222,9 @@ public class GameUI : MonoBehaviour
 
     public void SetCyberAttackRangeButtonEnabled(bool isActive)
     {
-        if (_buttonAttack != null)
+        if (_buttonCyberAttack != null)
         {
-            _buttonAttack.enabled = isActive;
+            _buttonCyberAttack.enabled = isActive;
 
             if (isActive)
             {

@@ -712,7 +712,7 @@ public class LocationMissionRegistry
             res = Language.Get("KILL")+space+objective.CounterInt+space+Language.Get("BOSS_ORC_STICKMEN");
 		}
 		// "KILL x ENEMY STICKMEN"
-		else if(objective.ObjectiveType == MissionObjectiveTypes.KillEnemy)
+		else if(objective.ObjectiveType == MissionObjectiveTypes.KillEnemyStickmen)
 		{
             res = Language.Get("KILL")+space+objective.CounterInt+space+Language.Get("ENEMY_STICKMEN");
 		}

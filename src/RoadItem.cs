@@ -28,7 +28,7 @@ public class RoadItem : MonoBehaviour {
     private Rigidbody _rigidBody;
 
     [SerializeField]
-    DestroyOverlapping _destroyOverlapping;
+    DestroyThisOnCollision _destroyOverlapping;
 
     [SerializeField]
     DestroyObjectsNearScreen _destroyObjectsNearScreen;

@@ -22,11 +22,11 @@ public class SegmentPickups : MonoBehaviour
 
     void Start()
     {
-        // With the default 0.5 chance about half the segments drop this script. Destroy waits
-        // until the end of the frame, so the rest of Start still runs.
+        // With the default 0.5 chance about half the segments drop this script and get no pickups.
         if(Random.value > _chanceOfPickup)
         {
             Destroy(this);
+            return;
         }
         if (_maxZTransform != null)
         {

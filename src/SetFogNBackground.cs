@@ -1,5 +1,3 @@
-using DynNavCore;
-using PixelIsland;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,5 @@
 using UnityEngine;
 
-public enum EnemyAttackSoundTypes { Punch, SwordsNGrunts, HitWithArms, HitWithArmsNGrunts, MetalClangs, ElectricHit };
-
 public class SoundsController : MonoBehaviour {
 
     [SerializeField]
