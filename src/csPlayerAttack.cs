@@ -27,6 +27,15 @@ public class csPlayerAttack : MonoBehaviour
     }
 
     /// <summary>
+    /// A swing ends with the player, so the next run does not start attacking.
+    /// </summary>
+    void OnDisable()
+    {
+        _swingTimer = 0;
+        GameModel.PlayerAttacking = false;
+    }
+
+    /// <summary>
     /// While the swing lasts, road items touching the player take damage; monsters in reach are hit
     /// at once.
     /// </summary>
