@@ -29,7 +29,8 @@ namespace UnityEngine
         public bool isKinematic;
         public bool useGravity = true;
 
-        public void AddForce(float x, float y, float z) { velocity += new Vector3(x, y, z) * (1f / mass); }
+        /// <summary>A kinematic body takes no force.</summary>
+        public void AddForce(float x, float y, float z) { if (!isKinematic) velocity += new Vector3(x, y, z) * (1f / mass); }
     }
 
     public class Collision

@@ -157,6 +157,44 @@ public partial class RunTests
     }
 
     [Fact]
+    public void SpheresHoverOverGroundAndBossPropsAndRagdollsFollowTheirChances()
+    {
+        GameObject root = Build("Enemies");
+        root.SetActive(false);
+        foreach (string tag in new[] { "Untagged", "Fence" })
+        {
+            GameObject ground = Build(tag, root);
+            ground.tag = tag;
+            ground.transform.position = new Vector3(tag == "Fence" ? 20 : 0, 0, 0);
+            ground.AddComponent<BoxCollider>();
+        }
+        EnemySphere hovering = Build("Sphere", root).AddComponent<EnemySphere>();
+        hovering.transform.position = new Vector3(0, 3, 0);
+        EnemySphere overFence = Build("Sphere", root).AddComponent<EnemySphere>();
+        overFence.transform.position = new Vector3(20, 3, 0);
+        var anchors = Enumerable.Range(0, 10).Select(i =>
+        {
+            GameObject boss = Build("Boss", root);
+            SailorBossAnchor anchor = Build("Anchor", boss).AddComponent<SailorBossAnchor>();
+            Set(anchor, "_csBoss", boss.AddComponent<csBoss>());
+            Set(anchor, "_soundToSet", EnemyAttackSoundTypes.MetalClangs);
+            return anchor;
+        }).ToArray();
+        RagdollAddRandomForce push = Build("Ragdoll", root).AddComponent<RagdollAddRandomForce>();
+        Rigidbody body = push.gameObject.AddComponent<Rigidbody>();
+        Set(push, "_rigidBody", body);
+        Go(root);
+
+        Assert.Equal(1.2f, hovering.transform.position.y, 3);
+        Assert.Equal(3f, overFence.transform.position.y);
+        Assert.Contains(anchors, a => !a.gameObject.activeSelf);
+        Assert.Contains(anchors, a => a.gameObject.activeSelf);
+        Assert.All(anchors, a => Assert.Equal(a.gameObject.activeSelf ? EnemyAttackSoundTypes.MetalClangs : EnemyAttackSoundTypes.Punch,
+            a.transform.parent.GetComponent<csBoss>().attackSound));
+        Assert.True(body.velocity.y == 0 && body.velocity.magnitude > 0 && Mathf.Abs(body.velocity.x) <= 700 && Mathf.Abs(body.velocity.z) <= 700);
+    }
+
+    [Fact]
     public void KillStreakTextGrowsWithQuickKillsAndRestartsAfterAPause()
     {
         CongratsText congrats = Wire(Build("Congrats").AddComponent<CongratsText>());
