@@ -238,6 +238,21 @@ public class ObjectiveIcon : MonoBehaviour
 			_action = UpdateActionKillEnemyBossSailor;
 			_checkmark.gameObject.SetActive(value: false);
 		}
+		else if (_objective.ObjectiveType == MissionObjectiveTypes.DestroyDumpsters)
+		{
+			_action = UpdateActionDestroyDumpsters;
+			_checkmark.gameObject.SetActive(value: false);
+		}
+		else if (_objective.ObjectiveType == MissionObjectiveTypes.KillYellowStickmen)
+		{
+			_action = UpdateActionKillYellowStickmen;
+			_checkmark.gameObject.SetActive(value: false);
+		}
+		else if (_objective.ObjectiveType == MissionObjectiveTypes.KillSpikyZombies)
+		{
+			_action = UpdateActionKillSpikyZombies;
+			_checkmark.gameObject.SetActive(value: false);
+		}
 	}
 
 	/// <summary>

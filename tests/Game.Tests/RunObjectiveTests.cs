@@ -38,6 +38,12 @@ public partial class RunTests
         Engine.Frame();
         Assert.Equal(("30/30", true), Shown(kills));
 
+        ObjectiveIcon dumpsters = Tracker(0, 9, 0);
+        Assert.Equal(("0/6", false), Shown(dumpsters));
+        GameModel.IncreaseDestroyedItemCount(RoadItemTypes.Dumpster, 6);
+        Engine.Frame();
+        Assert.Equal(("6/6", true), Shown(dumpsters));
+
         ObjectiveIcon gold = Tracker(0, 0, 2);
         Assert.Equal(0.55f, Get<Image>(gold, "_objectiveIcon").rectTransform.localScale.x);
         GameModel.CollectedGoldInGame = 0.123f;
