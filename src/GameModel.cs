@@ -399,6 +399,8 @@ public class GameModel
         KilledHellZombies = 0;
         KilledAlienZombies = 0;
         DestroyedAlienSpheres = 0;
+        DestroyedZombieGlobs = 0;
+        DestroyedHellSpheres = 0;
         Paused = false;
         GameOver = false;
         KilledAlienBossZombies = 0;

@@ -157,7 +157,7 @@ public class GameUI : MonoBehaviour
                 _armorBarScaleFactor = 0.2f;
             }
 
-            _armorFrame.rectTransform.sizeDelta = new Vector2(_rectWidthMax * (GameModel.Armor / GameModel.ArmorMax) * _armorBarScaleFactor, 150);
+            _armorFrame.rectTransform.sizeDelta = new Vector2(_rectWidthMax * _armorBarScaleFactor, 150);
 
             // Called again because the first call ran with the default scale factor of 1.
             UpdateHealthBar();
@@ -295,12 +295,12 @@ public class GameUI : MonoBehaviour
 
     private bool IsHealthBarPlaying()
     {
-        return _healthBarAnimation.GetCurrentAnimatorStateInfo(0).length > _healthBarAnimation.GetCurrentAnimatorStateInfo(0).normalizedTime;
+        return _healthBarAnimation.GetCurrentAnimatorStateInfo(0).normalizedTime < 1;
     }
 
     private bool IsArmorBarPlaying()
     {
-        return _armorBarAnimation.GetCurrentAnimatorStateInfo(0).length > _armorBarAnimation.GetCurrentAnimatorStateInfo(0).normalizedTime;
+        return _armorBarAnimation.GetCurrentAnimatorStateInfo(0).normalizedTime < 1;
     }
 
     public void StartFadeBlack()

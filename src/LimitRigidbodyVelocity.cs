@@ -7,9 +7,9 @@ public class LimitRigidbodyVelocity : MonoBehaviour
     public float maxSpeed = 10f;
 
     /// <summary>
-    /// Runs every frame, so the speed never stays above maxSpeed for longer than one frame.
+    /// Runs every physics step, so the speed never stays above maxSpeed for longer than one step.
     /// </summary>
-    private void Update()
+    private void FixedUpdate()
     {
         if (_rigidbody.velocity.magnitude > maxSpeed)
         {

@@ -123,16 +123,21 @@ public class LocationButton : MonoBehaviour {
                     // after every objective type.
                     Sprite sprite = Resources.Load<Sprite>(resourcesLoad);
                     _missionStars[i].sprite = sprite;
-                    // Buttons are added on every call, so repeated Init calls stack listeners and
-                    // check marks on the same icons.
-                    Button starButton = _missionStars[i].gameObject.AddComponent<Button>();
-                    // Copies the loop index so each listener keeps its own value instead of the
-                    // final value of i.
-                    int misisonIndex = i;
-                    starButton.onClick.AddListener(() => OnPressNew(misisonIndex));
-                    starButton.gameObject.name += " StarN = " + i;
+                    // A repeated Init keeps the button, listener and name that the first call gave
+                    // the icon.
+                    Button starButton = _missionStars[i].GetComponent<Button>();
+                    if (starButton == null)
+                    {
+                        starButton = _missionStars[i].gameObject.AddComponent<Button>();
+                        // Copies the loop index so each listener keeps its own value instead of the
+                        // final value of i.
+                        int misisonIndex = i;
+                        starButton.onClick.AddListener(() => OnPressNew(misisonIndex));
+                        starButton.gameObject.name += " StarN = " + i;
+                    }
 
-                    if (isComplete)
+                    // An icon that an earlier call made half transparent already has its check mark.
+                    if (isComplete && _missionStars[i].color.a != 0.5f)
                     {
                         GameObject checkMark = GameFactory.CreateGameObject("MenuMap/CheckMark", _missionStars[i].transform.position);
                         checkMark.transform.parent = _missionStars[i].transform;

@@ -632,7 +632,7 @@ public class LocationMissionRegistry
 		else if(objective.ObjectiveType == MissionObjectiveTypes.FinishWithHealth)
 		{
 			// This text is fixed in English and does not go through Language.Get.
-			res = "Finish with more than "+space+objective.CounterInt+"% Health";
+			res = "Finish with more than"+space+objective.CounterInt+"% Health";
 		}
 		// "KILL x SENSEI BOSS(ES)"
 		else if(objective.ObjectiveType == MissionObjectiveTypes.KillBossWhite)

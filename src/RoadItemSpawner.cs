@@ -48,9 +48,8 @@ public class RoadItemSpawner : MonoBehaviour
         {           
             if (_randomZPosition)
             {
-                // With both bounds set the offset is taken from their world z positions and added
-                // to the marker's z.
-                pos.z += Random.Range(_minZTransform.position.z , _maxZTransform.position.z );
+                // With both bounds set the prop's z is taken between their world z positions.
+                pos.z = Random.Range(_minZTransform.position.z , _maxZTransform.position.z );
             } 
         }
         else

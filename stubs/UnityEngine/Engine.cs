@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine's player loop. The public members are the host side that the example
 // and the tests use: run frames, reset the world, register scene builders. Messages (Awake, OnEnable,
-// Start, Update, LateUpdate, OnDisable, OnDestroy, triggers, collisions, Invoke) are found by
-// reflection on private and public methods up the class chain, as the engine does.
+// Start, FixedUpdate before the frame's one physics step, Update, LateUpdate, OnDisable, OnDestroy,
+// triggers, collisions, Invoke) are found by reflection on private and public methods up the class
+// chain, as the engine does.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -68,6 +69,7 @@ namespace UnityEngine
                     if (Alive(b)) Send(b, "Start");
                 }
             }
+            foreach (Behaviour b in Live().Where(b => b.started).ToList()) if (Alive(b)) Send(b, "FixedUpdate");
             Physics.Step(deltaTime);
             foreach (Behaviour b in Live().Where(b => b.started).ToList()) if (Alive(b)) Send(b, "Update");
             RunInvokes();

@@ -114,6 +114,7 @@ namespace UnityEngine
                 if (req.m_Type0 == typeof(RectTransform) && !(transform is RectTransform)) transform.BecomeRect();
                 else if (GetComponent(req.m_Type0) == null) AddComponent(req.m_Type0);
             }
+            if (type.IsDefined(typeof(DisallowMultipleComponent), true) && GetComponent(type) != null) return null;
             var c = (Component)Activator.CreateInstance(type, true);
             Attach(c);
             if (activeInHierarchy && InScene) Engine.Awaken(c);

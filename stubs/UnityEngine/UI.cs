@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's UI (UnityEngine.UI Image and Button) and events
-// (UnityEngine.Events UnityAction and UnityEvent). Nothing is drawn; a press is onClick.Invoke().
+// (UnityEngine.Events UnityAction and UnityEvent). Nothing is drawn; a press is onClick.Invoke(). As in
+// the engine, an object holds one Button at most.
 using System.Collections.Generic;
 using UnityEngine.Events;
 
@@ -32,6 +33,7 @@ namespace UnityEngine.UI
         public RectTransform rectTransform { get { return (RectTransform)transform; } }
     }
 
+    [DisallowMultipleComponent]
     public class Button : Behaviour
     {
         public class ButtonClickedEvent : UnityEvent { }

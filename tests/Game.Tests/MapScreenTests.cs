@@ -106,6 +106,12 @@ public class MapScreenTests : GameTest
         Assert.Equal(0.5f, icons[2].color.a);
         Assert.NotNull(icons[2].GetComponentInChildren<SpriteRenderer>());
         Assert.Null(icons[1].GetComponentInChildren<SpriteRenderer>());
+        LocationMissionRegistry.SetLocationFullStars(0, 0);
+        _buttons[0].Init();
+        Assert.NotNull(icons[1].GetComponentInChildren<SpriteRenderer>());
+        UnityEngine.Object.Destroy(icons[2].GetComponentInChildren<SpriteRenderer>().gameObject);
+        Engine.Frame();
+        Assert.Null(icons[2].GetComponentInChildren<SpriteRenderer>());
 
         icons[1].GetComponent<Button>().onClick.Invoke();
         Engine.Frame();

@@ -147,6 +147,8 @@ public partial class RunTests : GameTest
         GameModel.Health = 10;
         GameModel.SegmentIndex = 30;
         GameModel.KilledEnemyStickmen = 4;
+        GameModel.DestroyedZombieGlobs = 2;
+        GameModel.DestroyedHellSpheres = 1;
         GameModel.CollectedGoldInGame = 2;
         GameModel.PowerEnergyFill = 1;
         GameModel.ActiveZombieCount = 3;
@@ -156,7 +158,7 @@ public partial class RunTests : GameTest
 
         Assert.Equal((60, 60f, 100f, 3), (GameModel.ArmorMax, GameModel.Armor, GameModel.Health, GameModel.SwordAddedDamageFactor));
         Assert.InRange(GameModel.SegmentPickupIndex, 2, 6);
-        Assert.Equal(0f, GameModel.KilledEnemyStickmen + GameModel.CollectedGoldInGame + GameModel.PowerEnergyFill + GameModel.ActiveZombieCount + GameModel.GetEnemiesCount());
+        Assert.Equal(0f, GameModel.KilledEnemyStickmen + GameModel.DestroyedZombieGlobs + GameModel.DestroyedHellSpheres + GameModel.CollectedGoldInGame + GameModel.PowerEnergyFill + GameModel.ActiveZombieCount + GameModel.GetEnemiesCount());
         Assert.False(GameModel.GameOver);
         Assert.All(GameModel.KilledEnemiesCount.Values, n => Assert.Equal(0, n));
         float time = GameModel.GameTime;
