@@ -43,10 +43,9 @@ public class ObjectiveIcon : MonoBehaviour
 		// The sprite path is built from the enum member name, so renaming a MissionObjectiveTypes
 		// member also means renaming its sprite under Resources/ObjectiveIcons. If no sprite is
 		// found, Resources.Load returns null and the icon shows no sprite.
-		string text = "ObjectiveIcons/" + _objective.ObjectiveType.ToString();
-		Debug.Log(text);
-		Sprite sprite = Resources.Load<Sprite>(text);
-		_objectiveIcon.sprite = sprite;
+		string spritePath = "ObjectiveIcons/" + _objective.ObjectiveType.ToString();
+		Debug.Log(spritePath);
+		_objectiveIcon.sprite = Resources.Load<Sprite>(spritePath);
 		// Most branches hide the checkmark here, and each handler then decides whether to show it.
 		// For SaveKittens, SaveChickens, SavePigs and FinishInTime, only SetActionFinished ever
 		// shows it. FinishWithHealth never shows it at all, so hiding it here is what keeps it off
@@ -54,17 +53,17 @@ public class ObjectiveIcon : MonoBehaviour
 		if (_objective.ObjectiveType == MissionObjectiveTypes.KillEnemyRonin)
 		{
 			_action = UpdateActionKillRonin;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.DestroyHay)
 		{
 			_action = UpdateActionDestroyHay;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.FinishWithHealth)
 		{
 			_action = UpdateActionFinishWithHealth;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.CollectGold)
 		{
@@ -76,32 +75,32 @@ public class ObjectiveIcon : MonoBehaviour
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.SaveKittens)
 		{
 			_action = UpdateActionSaveKittens;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.SaveChickens || _objective.ObjectiveType == MissionObjectiveTypes.SavePigs)
 		{
 			_action = UpdateActionSaveChickens;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.KillEnemyIkkoIkki)
 		{
 			_action = UpdateActionKillIkkoIkki;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.KillEnemyAshigaru)
 		{
 			_action = UpdateActionKillAshigaru;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.TravelDistance)
 		{
 			_action = UpdateActionTravelDistance;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.KillWhiteStickmen)
 		{
 			_action = UpdateActionKillWhiteStickmen;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.CollectOrbs)
 		{
@@ -111,17 +110,17 @@ public class ObjectiveIcon : MonoBehaviour
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.DestroyTrees)
 		{
 			_action = UpdateActionDestroyTrees;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.DestroyFlags)
 		{
 			_action = UpdateActionDestroyFlags;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.DestroyEvilPillars)
 		{
 			_action = UpdateActionDestroyEvilPillars;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.KillWhiteZombies)
 		{
@@ -132,47 +131,47 @@ public class ObjectiveIcon : MonoBehaviour
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.KillBossWhite)
 		{
 			_action = UpdateActionKillEnemyBossWhite;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.FinishInTime)
 		{
 			_action = UpdateActionFinishInTime;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.KillBossRed)
 		{
 			_action = UpdateActionKillEnemyBossRed;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.KillBlueStickmen)
 		{
 			_action = UpdateActionKillBlueStickmen;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.KillBossBlue)
 		{
 			_action = UpdateActionKillEnemyBossBlue;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.KillSailorStickmen)
 		{
 			_action = UpdateActionKillSailorStickmen;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.DestroyNinjaBoats)
 		{
 			_action = UpdateActionDestroyNinjaBoats;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.KillEgypt1)
 		{
 			_action = UpdateActionKillEgypt1;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.FixTurrets)
 		{
 			_action = UpdateActionFixTurrets;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.CollectSupplies)
 		{
@@ -181,77 +180,77 @@ public class ObjectiveIcon : MonoBehaviour
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.KillEgypt2)
 		{
 			_action = UpdateActionKillEgypt2;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.KillEgypt3)
 		{
 			_action = UpdateActionKillEgypt3;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.KillSingularities)
 		{
 			_action = UpdateActionKillSingularities;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.DestroyColumns)
 		{
 			_action = UpdateActionDestroyColumns;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.KillEnemyDemonKun)
 		{
 			_action = UpdateActionKillDemonKun;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.KillDungenoSamas)
 		{
 			_action = UpdateActionKillDungenoSamas;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.KillEnemyMutantSpider)
 		{
 			_action = UpdateActionKillEnemyMutantSpiders;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.KillStickmanApocRaiderBoss)
 		{
 			_action = UpdateActionKillStickmanApocRaiderBoss;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.KillEnemyStickmanApocRaiders)
 		{
 			_action = UpdateActionKillEnemyStickmanApocRaiders;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.DestroyAlienSpheres)
 		{
 			_action = UpdateActionKillAlienSpheres;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.DestroyAlienTurrets)
 		{
 			_action = UpdateActionDestroyAlienTurrets;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.KillBossSailor)
 		{
 			_action = UpdateActionKillEnemyBossSailor;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.DestroyDumpsters)
 		{
 			_action = UpdateActionDestroyDumpsters;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.KillYellowStickmen)
 		{
 			_action = UpdateActionKillYellowStickmen;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 		else if (_objective.ObjectiveType == MissionObjectiveTypes.KillSpikyZombies)
 		{
 			_action = UpdateActionKillSpikyZombies;
-			_checkmark.gameObject.SetActive(value: false);
+			_checkmark.gameObject.SetActive(false);
 		}
 	}
 
@@ -272,7 +271,7 @@ public class ObjectiveIcon : MonoBehaviour
 	/// and the checkmark is recomputed every frame. If a count ever dropped below the target, the
 	/// checkmark would hide again, because it is not latched.
 	/// </summary>
-	private void UpdateActionKillZombies()
+	private void UpdateActionKillEnemyStickmen()
 	{
 		_objectiveText.text = GameModel.KilledEnemyStickmen + "/" + _objective.CounterInt;
 		_objectiveText.fontSize = 31.1f;
@@ -339,10 +338,10 @@ public class ObjectiveIcon : MonoBehaviour
 		// Example: with a CounterInt of 90 and a GameTime of 75.4, the remaining time is 14.6,
 		// which rounds to 15 and shows as "00:15". Math.Round here rounds midpoints to even, so
 		// 14.5 becomes 14.
-		int num = (int)Math.Round(_objective.CounterInt - GameModel.GameTime);
+		int secondsLeft = (int)Math.Round(_objective.CounterInt - GameModel.GameTime);
 		// Integer division and remainder split the seconds. For example, 125 gives "02:05". The
 		// "00" format pads each part to two digits.
-		_objectiveText.text = (num / 60).ToString("00") + ":" + (num % 60).ToString("00");
+		_objectiveText.text = (secondsLeft / 60).ToString("00") + ":" + (secondsLeft % 60).ToString("00");
 		_objectiveText.fontSize = 30f;
 		// The compare uses the unrounded GameTime, so the text can read "00:00" for a frame before
 		// the fail mark appears.
@@ -365,7 +364,7 @@ public class ObjectiveIcon : MonoBehaviour
 		}
 		// Activation must come after the sprite swap so the failed mark is what first becomes
 		// visible.
-		_checkmark.gameObject.SetActive(value: true);
+		_checkmark.gameObject.SetActive(true);
 		_action = UpdateActionFinished;
 	}
 
@@ -458,7 +457,7 @@ public class ObjectiveIcon : MonoBehaviour
 		_objectiveText.fontSize = 24f;
 		// Compares the float position against the target, so at x = 149.9 with a target of 150 the
 		// text shows "149/150" and stays unchecked.
-		_checkmark.gameObject.SetActive(GameModel.PlayerTransform.position.x >= (float)_objective.CounterInt);
+		_checkmark.gameObject.SetActive(GameModel.PlayerTransform.position.x >= _objective.CounterInt);
 	}
 
 	private void UpdateActionFixTurrets()
