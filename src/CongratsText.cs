@@ -64,8 +64,8 @@ public class CongratsText : MonoBehaviour {
 		int index = _streak - 1;
 		index = Mathf.Clamp (index, 0, _streakTexts.Count - 1);
 		string[] texts = _streakTexts[index];
-		int index2 = UnityEngine.Random.Range (0, texts.Length);
-		_text.text = texts[index2];
+		int textIndex = UnityEngine.Random.Range (0, texts.Length);
+		_text.text = texts[textIndex];
 	}
 
 }

@@ -52,12 +52,12 @@ public class EnemySpawnPoint : MonoBehaviour {
 		// distance below 34.
 		if (dist < _minSpawnDist && distance > 15) {
 			if (_enemyCount > 0) {
-				EnemyTypes _enemyType = GameModel.EnemySpawner.GetEnemyType();
+				EnemyTypes enemyType = GameModel.EnemySpawner.GetEnemyType();
 				Vector3 vec = this.transform.position;
 				if (Random.value > 0.5f) {
 				}
 
-				GameModel.GameManager.SpawnEnemy (_enemyType, 1, vec);
+				GameModel.GameManager.SpawnEnemy (enemyType, 1, vec);
 			}
 			// With six enemies this point spawns six times, and the seventh call drives the count
 			// below zero and destroys it.

@@ -27,12 +27,12 @@ public class GameModel
     {
         // The key joins the three indices with underscores, e.g. zone 1, location 2, objective 3
         // gives SHOWN_OBJECTIVE_COMPLETE1_2_3, so each triple keeps its own flag.
-        return PlayerPrefsX.GetBool(SHOWN_OBJECTIVE_COMPLETE + zone + DASH + location + DASH + objective, false);
+        return PlayerPrefsX.GetBool(SHOWN_OBJECTIVE_COMPLETE + zone + UNDERSCORE + location + UNDERSCORE + objective, false);
     }
 
     public static void SetObjectiveCompleteShown(int zone, int location, int objective)
     {
-        PlayerPrefsX.SetBool(SHOWN_OBJECTIVE_COMPLETE + zone + DASH + location + DASH + objective, true);
+        PlayerPrefsX.SetBool(SHOWN_OBJECTIVE_COMPLETE + zone + UNDERSCORE + location + UNDERSCORE + objective, true);
     }
 
     public static bool IsLoggedReachedLevelForFirstTime(int levelIndex)
@@ -67,7 +67,7 @@ public class GameModel
     const string NEW_UI = "NEW_UI";
     const string UI_EXPERIMENT = "UI_EXPERIMENT";
     const string SHOWN_OBJECTIVE_COMPLETE = "SHOWN_OBJECTIVE_COMPLETE";
-    const string DASH = "_";
+    const string UNDERSCORE = "_";
 
     const string FIRST_MISSION_PRESSED = "FIRST_MISSION_PRESSED";
     const string SHOP_TUTORIAL_FINISHED = "SHOP_TUTORIAL_FINISHED";
@@ -662,26 +662,26 @@ public class GameModel
         }
     }
 
-    public static void AddFence(Transform enemyTransform)
+    public static void AddFence(Transform fenceTransform)
     {
         if (FencesList == null)
         {
             FencesList = new List<Transform>();
         }
 
-        FencesList.Add(enemyTransform);
+        FencesList.Add(fenceTransform);
     }
 
-    public static void RemoveFence(Transform enemyTransform)
+    public static void RemoveFence(Transform fenceTransform)
     {
         if (FencesList == null)
         {
             FencesList = new List<Transform>();
         }
 
-        if (FencesList.Contains(enemyTransform))
+        if (FencesList.Contains(fenceTransform))
         {
-            FencesList.Remove(enemyTransform);
+            FencesList.Remove(fenceTransform);
         }
     }
 }

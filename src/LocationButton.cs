@@ -131,8 +131,8 @@ public class LocationButton : MonoBehaviour {
                         starButton = _missionStars[i].gameObject.AddComponent<Button>();
                         // Copies the loop index so each listener keeps its own value instead of the
                         // final value of i.
-                        int misisonIndex = i;
-                        starButton.onClick.AddListener(() => OnPressNew(misisonIndex));
+                        int missionIndex = i;
+                        starButton.onClick.AddListener(() => OnPressNew(missionIndex));
                         starButton.gameObject.name += " StarN = " + i;
                     }
 

@@ -7,11 +7,11 @@ using System.Collections.Generic;
 public class LocationInfo
 {
     const string OBJECTIVE_COMPLETE = "OBJECTIVE_COMPLETE";
-    const string DASH = "_";
+    const string UNDERSCORE = "_";
 
     public LocationInfo(List<MissionObjective> missionObjectivesList, int zoneIdentifier, int locationIdentifier, int starsToUnlock, int length,
         RoadTypes roadType, BackgroundSceneryTypes backgroundType, int maxZombieCount, float zombieSpawnTimerMin, float zombieSpawnTimerMax,
-        int segmentPickupIndexMin, int segmentPickupIndexMax, int goldDensity, int healthdDensity)
+        int segmentPickupIndexMin, int segmentPickupIndexMax, int goldDensity, int healthDensity)
     {
         MissionObjectivesList = missionObjectivesList;
         ZoneIdentifier = zoneIdentifier;
@@ -25,7 +25,7 @@ public class LocationInfo
         SegmentPickupIndexMin = segmentPickupIndexMin;
         SegmentPickupIndexMax = segmentPickupIndexMax;
         GoldDensity = goldDensity;
-        HealthdDensity = healthdDensity;
+        HealthDensity = healthDensity;
     }
 
     public List<MissionObjective> MissionObjectivesList { get; private set; }
@@ -40,7 +40,7 @@ public class LocationInfo
     public int SegmentPickupIndexMin { get; private set; }
     public int SegmentPickupIndexMax { get; private set; }
     public int GoldDensity { get; private set; }
-    public int HealthdDensity { get; private set; }
+    public int HealthDensity { get; private set; }
 
     public MissionObjective CurrentMissionObjective
     {
@@ -52,12 +52,12 @@ public class LocationInfo
 
     public bool IsObjectiveComplete(int index)
     {
-        return PlayerPrefsX.GetBool(OBJECTIVE_COMPLETE + ZoneIdentifier + DASH + LocationIdentifier + DASH + index, false);
+        return PlayerPrefsX.GetBool(OBJECTIVE_COMPLETE + ZoneIdentifier + UNDERSCORE + LocationIdentifier + UNDERSCORE + index, false);
     }
 
     public void SetObjectiveComplete(int index)
     {
-        PlayerPrefsX.SetBool(OBJECTIVE_COMPLETE + ZoneIdentifier + DASH + LocationIdentifier + DASH + index, true);
+        PlayerPrefsX.SetBool(OBJECTIVE_COMPLETE + ZoneIdentifier + UNDERSCORE + LocationIdentifier + UNDERSCORE + index, true);
     }
 
     /// <summary>
@@ -80,7 +80,7 @@ public class LocationInfo
     {
         for (int i = 0; i < MissionObjectivesList.Count; i++)
         {
-            PlayerPrefsX.SetBool(OBJECTIVE_COMPLETE + ZoneIdentifier + DASH + LocationIdentifier + DASH + i, false);
+            PlayerPrefsX.SetBool(OBJECTIVE_COMPLETE + ZoneIdentifier + UNDERSCORE + LocationIdentifier + UNDERSCORE + i, false);
         }
     }
 

@@ -944,11 +944,11 @@ public class LocationMissionRegistry
 		{
             // The counter is a number of seconds, split here into a two-digit minutes part and a
             // two-digit seconds part. For example, 90 becomes "01:30" and 110 becomes "01:50".
-            int minutes = objective.CounterInt;
+            int seconds = objective.CounterInt;
 			// Integer division and remainder by 60 split the seconds into whole minutes and
 			// leftover seconds. The "00" format pads each part to two digits.
-			string min = (minutes/60).ToString("00");	//have the times look nice
-			string sec = (minutes%60).ToString("00");
+			string min = (seconds/60).ToString("00");	//have the times look nice
+			string sec = (seconds%60).ToString("00");
 			string times = min + ":" + sec;
             res = Language.Get("FINISH_IN_LESS_THAN") + space+times;
 		}
@@ -983,9 +983,9 @@ public class LocationMissionRegistry
 	/// The index is the zone being unlocked. Values below 0 or past the end of the table throw
 	/// IndexOutOfRangeException. IsZoneLocked only passes indices of 1 or more.
 	/// </summary>
-	public static int MinStarsToUnlockNextZone(int currentZoneIndex)
+	public static int MinStarsToUnlockNextZone(int zoneIndex)
 	{
-		return _minStarsToUnlockNextZone[currentZoneIndex];
+		return _minStarsToUnlockNextZone[zoneIndex];
 	}
 
 	/// <summary>

@@ -24,10 +24,10 @@ public class ProjectileZombie : MonoBehaviour {
             _timer += Time.deltaTime;
             if (_timer > _timerMax)
             {
-                var posit = transform.position;
+                var position = transform.position;
                 // Raises the effect half a unit so it sits on the body, not at the feet.
-                posit.y += 0.5f;
-                var fx = GameFactory.CreateGameObject("Game/ZombieExplodeFx", posit);
+                position.y += 0.5f;
+                GameFactory.CreateGameObject("Game/ZombieExplodeFx", position);
                 // The count and the enemy list are updated before Destroy so the zombie is not
                 // counted after it is gone.
                 GameModel.ActiveZombieCount--;

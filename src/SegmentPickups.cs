@@ -91,13 +91,13 @@ public class SegmentPickups : MonoBehaviour
         // Above 60 health the player gets gold; at or below it, health pickups.
         if (GameModel.Health > 60f)
         {
-            int d = GameModel.LocationInfo.GoldDensity;
+            int density = GameModel.LocationInfo.GoldDensity;
             // Range is max-exclusive: a density of 5 gives 1 to 4 pickups, and a density of 1
             // still gives 1.
-            int n = Random.Range(1, d);
+            int count = Random.Range(1, density);
 
             int indx = Random.Range(0, _pickupPositions.Length);
-            for (int i = 0; i < n; i++)
+            for (int i = 0; i < count; i++)
             {
                 Vector3 position = _pickupPositions[indx].position;
                 position.x += Random.Range(-5f, 5f);
@@ -156,11 +156,11 @@ public class SegmentPickups : MonoBehaviour
             // No health pickups in the first 30 units of the road.
             if (transform.position.x > 30)
             {
-                int d = GameModel.LocationInfo.HealthdDensity;
-                int n = Random.Range(1, d);
+                int density = GameModel.LocationInfo.HealthDensity;
+                int count = Random.Range(1, density);
 
                 int indx = Random.Range(0, _pickupPositions.Length);
-                for (int i = 0; i < n; i++)
+                for (int i = 0; i < count; i++)
                 {
                     Vector3 position = _pickupPositions[indx].position;
                     // The offset leans backward (-15 to +5) so health tends to land behind the
