@@ -39,8 +39,7 @@ public class CharacterCustomizationButton : MonoBehaviour
 
     private void LoadItemInfo()
     {
-        int activeItemIndex = CharacterCustomizationRegistry.GetActiveItemIndex(_type);
-        _selectedItemIndex = activeItemIndex;
+        _selectedItemIndex = CharacterCustomizationRegistry.GetActiveItemIndex(_type);
         _itemsCount = CharacterCustomizationRegistry.GetItemCount(_type);
     }
 

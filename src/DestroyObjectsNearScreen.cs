@@ -12,19 +12,19 @@ public class DestroyObjectsNearScreen : MonoBehaviour {
 			// Near-side triggers (z below 4.5) remove road items beyond z 3; far-side triggers (z
 			// above 16) remove items below z 17.
 			if (this.transform.position.z < 4.5f) {
-				if (other.gameObject.transform.position.z > 3f) {
+				if (other.transform.position.z > 3f) {
 					Destroy (other.gameObject);
 					return;
 				}
 			}
 			if (this.transform.position.z > 16f) {
-				if (other.gameObject.transform.position.z < 17f) {
+				if (other.transform.position.z < 17f) {
 					Destroy (other.gameObject);
 					return;
 				}
 			}
 			// Otherwise any road item farther in Z than this trigger is removed.
-			if (this.transform.position.z < other.gameObject.transform.position.z) {
+			if (this.transform.position.z < other.transform.position.z) {
 				Destroy (other.gameObject);
 			}
 		}

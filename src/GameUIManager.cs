@@ -18,8 +18,8 @@ public class GameUIManager : MonoBehaviour
     {
         _gameUI.gameObject.SetActive(false);
         _gamePausedUI.gameObject.SetActive(false);
-        _missionCompleteUI.gameObject.SetActive(false);
-        _youDiedUI.gameObject.SetActive(false);
+        _missionCompleteUI.SetActive(false);
+        _youDiedUI.SetActive(false);
     }
 
     void Start()
@@ -45,18 +45,18 @@ public class GameUIManager : MonoBehaviour
     public void SetMissionCompleteUI()
     {
         DisableUI();
-        _missionCompleteUI.gameObject.SetActive(true);
+        _missionCompleteUI.SetActive(true);
     }
 
     public void SetYouDiedUI()
     {
         DisableUI();
-        _youDiedUI.gameObject.SetActive(true);
+        _youDiedUI.SetActive(true);
     }
 
     public void SetGameCompleteUI()
     {
         DisableUI();
-        _uiGameComplete.gameObject.SetActive(true);
+        _uiGameComplete.SetActive(true);
     }
 }

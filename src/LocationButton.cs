@@ -121,8 +121,7 @@ public class LocationButton : MonoBehaviour {
                     
                     // Completed objectives use the blue icon set; both folders need a sprite named
                     // after every objective type.
-                    Sprite sprite = Resources.Load<Sprite>(resourcesLoad);
-                    _missionStars[i].sprite = sprite;
+                    _missionStars[i].sprite = Resources.Load<Sprite>(resourcesLoad);
                     // A repeated Init keeps the button, listener and name that the first call gave
                     // the icon.
                     Button starButton = _missionStars[i].GetComponent<Button>();

@@ -26,8 +26,7 @@ public class ObjectivesPopup : MonoBehaviour
         // so renaming an enum member means renaming its sprite too.
         var filename = "ObjectiveIcons/" + _objective.ObjectiveType.ToString();
         Debug.Log(filename);
-        Sprite SpriteRef = Resources.Load<Sprite>(filename) as Sprite;
-        _objectiveIcon.sprite = SpriteRef;
+        _objectiveIcon.sprite = Resources.Load<Sprite>(filename);
     }
 
     // Update is called once per frame

@@ -11,7 +11,7 @@ public class PickupRandomPosition : MonoBehaviour {
 	void Start () {
         // Random.Range with int arguments excludes the max, so this gives a whole offset from -7
         // to 6.
-        transform.Translate(0, 0, (int)Random.Range(-7,7));
+        transform.Translate(0, 0, Random.Range(-7,7));
 	}
 	
 	// Update is called once per frame

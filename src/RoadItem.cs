@@ -109,7 +109,7 @@ public class RoadItem : MonoBehaviour {
             TransparentTrigger.localScale = new Vector3(TransparentTrigger.localScale.x * 3f, TransparentTrigger.localScale.y, TransparentTrigger.localScale.z);
         }
 
-        var expl = GameFactory.CreateGameObject("Game/ExplosionVisualOnly", transform.position, Quaternion.identity);
+        GameFactory.CreateGameObject("Game/ExplosionVisualOnly", transform.position, Quaternion.identity);
         _rigidBody.mass = 2f;
 
         // The body leaves kinematic mode so gravity and the random push move it; the upward push
@@ -120,7 +120,7 @@ public class RoadItem : MonoBehaviour {
 
         SetDestroyedMaterial();
         GameModel.IncreaseDestroyedItemCount(_roadItemType);
-        (transform.gameObject).tag = "Debris";
+        gameObject.tag = "Debris";
         if (_addDestroyTimerToDebris)
         {
             var t = gameObject.AddComponent<DestroyAfterTime>();

@@ -106,7 +106,7 @@ public class RoadItemSpawner : MonoBehaviour
 
         transform.position = pos;
         var item = Instantiate(_items[indx], pos, Quaternion.identity) as GameObject;
-        gameObject.name = "RoadItems = " + item.gameObject.name;
+        gameObject.name = "RoadItems = " + item.name;
 
         RoadItem roadItem = item.GetComponent<RoadItem>();
         Transform trigger = null;

@@ -70,7 +70,7 @@ public class SegmentPickups : MonoBehaviour
     void CreateTurret()
     {
         int indx = Random.Range(0, _pickupPositions.Length);
-        Vector3 position = _pickupPositions[indx].transform.position;
+        Vector3 position = _pickupPositions[indx].position;
         // The turret's depth is set fresh and only clamped at the top by the max z marker.
         position.z = Random.Range(4.5f, 14f);
         if (_maxZTransform != null)
@@ -228,9 +228,7 @@ public class SegmentPickups : MonoBehaviour
                         position.z = _maxZTransform.position.z;
                     }
                 }
-                GameObject item = null;
-
-                item = GameFactory.CreateGameObject("Game/" + _additionalPickup, position, Quaternion.identity);
+                GameObject item = GameFactory.CreateGameObject("Game/" + _additionalPickup, position, Quaternion.identity);
 
                 item.name = item.name + " z=" + position.z;
                 item.transform.parent = _pickupPositions[0];

@@ -23,7 +23,7 @@ public class csPet : MonoBehaviour {
         enabled = false;
     }
     void petSetting(){
-        csSetting setting = (csSetting)FindObjectOfType(typeof(csSetting));
+        csSetting setting = FindObjectOfType<csSetting>();
         _petAI = gameObject.AddComponent<csPetAI>();
         GetComponent<BoxCollider>().isTrigger = true;
         // Clips are added only when both an Animation component and a csSetting exist; otherwise
