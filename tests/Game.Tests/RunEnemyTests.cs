@@ -3,7 +3,7 @@ using TMPro;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Enemies and the kill streak text (plan jobs 10 and 11).</summary>
+/// <summary>Enemies and the kill streak text.</summary>
 public partial class RunTests
 {
     static EnemySpawner Spawner(GameObject root, params EnemyTypes[] waveTypes)

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The HUD (plan job 8).</summary>
+/// <summary>The HUD.</summary>
 public partial class RunTests
 {
     static GameUI Hud(GameObject root)

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Objective trackers, the objectives panel, the start popup and mission materials (plan job 12).</summary>
+/// <summary>Objective trackers, the objectives panel, the start popup and mission materials.</summary>
 public partial class RunTests
 {
     static ObjectiveIcon Tracker(int zone, int location, int objective)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Sounds (plan job 17).</summary>
+/// <summary>Sounds.</summary>
 public partial class RunTests
 {
     static SoundsController Sounds()

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>A game run (plan jobs 6 to 12 and 17); here its start and the player's health and attacks.</summary>
+/// <summary>A game run; here its start and the player's health and attacks.</summary>
 public partial class RunTests : GameTest
 {
     /// <summary>Fills each unset serialized reference with a new child object (arrays with three).</summary>

@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The road and the world (jobs 13 to 16 and 18 to 22); this part: segments, road items and clean-up triggers.
+// The road and the world; this part: segments, road items and clean-up triggers.
 public partial class WorldTests : GameTest
 {
     class Made : MonoBehaviour
