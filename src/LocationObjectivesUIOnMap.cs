@@ -68,7 +68,7 @@ public class LocationObjectivesUIOnMap : MonoBehaviour
         // Requires at least three objectives per location.
         string firstObjText = LocationMissionRegistry.GetObjectiveText(locationInfo.MissionObjectivesList[0]);
         string secondObjText = LocationMissionRegistry.GetObjectiveText(locationInfo.MissionObjectivesList[1]);
-        string threeObjText = LocationMissionRegistry.GetObjectiveText(locationInfo.MissionObjectivesList[2]);
+        string thirdObjText = LocationMissionRegistry.GetObjectiveText(locationInfo.MissionObjectivesList[2]);
 
         // The star shown for index i reflects objective i, not the total star count.
         for (int i = 0; i < _stars.Length; i++)
@@ -80,7 +80,7 @@ public class LocationObjectivesUIOnMap : MonoBehaviour
             }
         }
 
-        _objectivesText.text = firstObjText + System.Environment.NewLine + secondObjText + System.Environment.NewLine + threeObjText;
+        _objectivesText.text = firstObjText + System.Environment.NewLine + secondObjText + System.Environment.NewLine + thirdObjText;
 
         _UIAnimator.Play("ObjectivesUIAppear", 0, 0);
     }

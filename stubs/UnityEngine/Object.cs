@@ -43,7 +43,7 @@ namespace UnityEngine
         /// <summary>Deferred to the end of the frame.</summary>
         public static void Destroy(Object obj) { Engine.DestroyLater(obj); }
 
-        public static Object FindObjectOfType(Type type)
+        internal static Object FindObjectOfType(Type type)
         {
             return Engine.SceneObjects().Where(go => go.activeInHierarchy)
                 .SelectMany(go => go.components).FirstOrDefault(type.IsInstanceOfType);
